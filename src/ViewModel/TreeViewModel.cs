@@ -256,7 +256,7 @@ namespace Autodesk.DataManagement.Addin.UI.ViewModel
         {
             // Reads content for this node only. Any other node that is still subscribed reads its
             // own content too, and can add its children twice.
-            List<INode> foreignCurrencyNodes = m_treeVM.NavigationModel.RetrieveContent(m_data);
+            IEnumerable<INode> foreignCurrencyNodes = m_treeVM.NavigationModel.RetrieveContent(m_data);
             foreach (INode foreignCurrencyNode in foreignCurrencyNodes)
             {
                 m_children.Add(new TreeItemViewModel(foreignCurrencyNode, this, m_treeVM));

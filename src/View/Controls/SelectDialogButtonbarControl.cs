@@ -11,16 +11,6 @@ using Autodesk.DataManagement.Addin.UI.ViewModel.Controls;
 
 namespace Autodesk.DataManagement.Addin.UI.View.Controls
 {
-    // Base interface for button bar control
-    public interface IButtonbarControl
-    {
-        /// <summary>
-        /// The select dialog bars implement this, and each calls it again whenever a different view
-        /// model is assigned.
-        /// </summary>
-        void InitializeButtonBarControl();
-    }
-
     // UI control for button bar for select dialog
     public partial class SelectDialogButtonbarControl : UserControl, IButtonbarControl
     {
