@@ -1,0 +1,32 @@
+using Autodesk.DataManagement.Addin.UI.ViewModel;
+using Xunit;
+
+namespace Autodesk.DataManagement.Addin.UI.Tests
+{
+    public class InputNewFolderNameViewModelTests
+    {
+        [Theory]
+        [InlineData("a\\b")]
+        [InlineData("a/b")]
+        [InlineData("a:b")]
+        [InlineData("a*b")]
+        [InlineData("a?b")]
+        [InlineData("a\"b")]
+        [InlineData("a<b")]
+        [InlineData("a>b")]
+        [InlineData("a|b")]
+        [InlineData("a$b")]
+        [InlineData("a\nb")]
+        [InlineData("a\tb")]
+        public void SpecialCharactersAreRefused(string name)
+        {
+            Assert.False(new InputNewFolderNameViewModel { NewFolderName = name }.HasValidFolderName());
+        }
+
+        [Fact]
+        public void PlainNameIsAccepted()
+        {
+            Assert.True(new InputNewFolderNameViewModel { NewFolderName = "My Folder" }.HasValidFolderName());
+        }
+    }
+}

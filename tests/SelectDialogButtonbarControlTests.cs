@@ -1,0 +1,81 @@
+using System;
+using System.Collections.ObjectModel;
+using System.Reflection;
+using System.Windows.Forms;
+using Autodesk.DataManagement.Addin.UI.View.Controls;
+using Autodesk.DataManagement.Addin.UI.ViewModel.Controls;
+using Xunit;
+
+namespace Autodesk.DataManagement.Addin.UI.Tests
+{
+    public class SelectDialogButtonbarControlTests : IDisposable
+    {
+        readonly Form m_form = new Form();
+        readonly SelectDialogButtonbarControl m_bar = new SelectDialogButtonbarControl();
+
+        public SelectDialogButtonbarControlTests()
+        {
+            m_form.Controls.Add(m_bar);
+            m_form.Show();
+        }
+
+        public void Dispose()
+        {
+            m_form.Dispose();
+        }
+
+        CheckBox Bind(params SelectDialogButtonOption[] options)
+        {
+            m_bar.DataContext = new SelectDialogButtonbarControlViewModel(new ObservableCollection<SelectDialogButtonOption>(options));
+            return m_bar._buttonPanelList == null ? null : m_bar._buttonPanelList[0];
+        }
+
+        static void Click(CheckBox button)
+        {
+            typeof(CheckBox).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty });
+        }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void ClickRunsTheOptionAndFalseClosesTheForm(bool keepOpen)
+        {
+            SelectDialogButtonOption clicked = null;
+            var option = new SelectDialogButtonOption { Text = "Check In...", Tooltip = "Check the files in", OnClicked = o => { clicked = o; return keepOpen; } };
+
+            CheckBox button = Bind(option);
+            Assert.Equal("Check In...", button.Text);
+            Assert.True(button.Visible);
+            Assert.True(button.Enabled);
+
+            Click(button);
+            Assert.Same(option, clicked);
+            Assert.Equal(keepOpen, !m_form.IsDisposed && m_form.Visible);
+        }
+
+        [Fact]
+        public void LaterOptionChangesReachTheButton()
+        {
+            var option = new SelectDialogButtonOption { Tag = "toggle", Text = "Toggle", EnableCheckStates = true, Enabled = false };
+            CheckBox button = Bind(option);
+            Assert.False(button.Enabled);
+
+            option.Enabled = true;
+            Assert.True(button.Enabled);
+
+            Click(button);
+            Assert.True(option.CheckState);
+            Assert.Equal(CheckState.Checked, button.CheckState);
+
+            option.CheckState = false;
+            Assert.Equal(CheckState.Unchecked, button.CheckState);
+        }
+
+        [Fact]
+        public void WithoutOptionsTheBarStaysHidden()
+        {
+            Assert.Null(Bind());
+            Assert.False(m_bar.Controls[0].Visible);
+        }
+    }
+}
