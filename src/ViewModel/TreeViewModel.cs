@@ -207,12 +207,11 @@ namespace Autodesk.DataManagement.Addin.UI.ViewModel
                     // otherwise it doesn't show highlighting
                     if (m_IsSelected)
                     {
-                        // Deselecting sets the tree's selection to null even if another item was
-                        // selected before this one was cleared; with the default handler, the
-                        // order of updates decides the final value.
+                        // Deselecting clears the tree's selection only while this item is still
+                        // the selected one, so selecting another item first is not undone.
                         m_treeVM.SelectedItem = this;
                     }
-                    else
+                    else if (m_treeVM.SelectedItem == this)
                     {
                         m_treeVM.SelectedItem = null;
                     }
