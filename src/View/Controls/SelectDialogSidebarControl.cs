@@ -35,6 +35,9 @@ namespace Autodesk.DataManagement.Addin.UI.View.Controls
         private int _maxNumberOfButtons = 3;
 
         private ButtonbarControl _baseButtonbarCtrl;
+
+        // The panel that each combo box row stands for, in the order the rows are added
+        private List<DropDownItems> _panelItems = new List<DropDownItems>();
         #endregion
 
         #region "Private methods"
@@ -80,11 +83,11 @@ namespace Autodesk.DataManagement.Addin.UI.View.Controls
         {
             //Depending upon the option added in, the ComboBox is populated.
             if (DataContext.ShowSearch)
-                m_panelList.Items.Add(Resource.SearchComboItem);
+                AddPanelItem(Resource.SearchComboItem, DropDownItems.SearchPanel);
             if (DataContext.ShowSavedSearches)
-                m_panelList.Items.Add(Resource.SavedSearchComboItem);
+                AddPanelItem(Resource.SavedSearchComboItem, DropDownItems.SavedSearchPanel);
             if (DataContext.ShowShortcuts)
-                m_panelList.Items.Add(Resource.ShortcutComboItem);
+                AddPanelItem(Resource.ShortcutComboItem, DropDownItems.ShortcutsPanel);
            
             DataContext.InitPanelControls();
 
@@ -98,9 +101,16 @@ namespace Autodesk.DataManagement.Addin.UI.View.Controls
             InitializeButtonBarControl();
 
             // Setting the index last raises SelectedIndexChanged after the buttons are bound, so
-            // SetPanelContent sees the final HasButtonOptions. The enum value is used directly as
-            // the combo box position.
-            m_panelList.SelectedIndex = (int)DataContext.SelectedDropDownItem;
+            // SetPanelContent sees the final HasButtonOptions. The stored item is looked up
+            // among the rows, since hidden panels have none.
+            m_panelList.SelectedIndex = _panelItems.IndexOf(DataContext.SelectedDropDownItem);
+        }
+
+        // Adds a combo box row and remembers which panel it stands for
+        private void AddPanelItem(string text, DropDownItems item)
+        {
+            m_panelList.Items.Add(text);
+            _panelItems.Add(item);
         }
 
         //Renders the content panel based on the selection in the combo box
@@ -147,9 +157,9 @@ namespace Autodesk.DataManagement.Addin.UI.View.Controls
         private void m_panelList_SelectedIndexChanged(object sender, EventArgs e)
         {
             var box = sender as ComboBox;
-            // The combo box position is cast straight to DropDownItems and stored on the view
-            // model before the panel is swapped.
-            DataContext.SelectedDropDownItem = (DropDownItems)box.SelectedIndex;
+            // The panel that the chosen row stands for is stored on the view model before the
+            // panel is swapped.
+            DataContext.SelectedDropDownItem = _panelItems[box.SelectedIndex];
             SetPanelContent();
         }
 
