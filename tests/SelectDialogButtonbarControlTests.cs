@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Reflection;
 using System.Windows.Forms;
@@ -69,6 +70,22 @@ namespace Autodesk.DataManagement.Addin.UI.Tests
 
             option.CheckState = false;
             Assert.Equal(CheckState.Unchecked, button.CheckState);
+        }
+
+        [Fact]
+        public void OptionChangesReachTheirOwnButtonInTheSideBarsBar()
+        {
+            var buttons = new List<CheckBox> { new CheckBox(), new CheckBox(), new CheckBox() };
+            var second = new SelectDialogButtonOption { Text = "Second", EnableCheckStates = true };
+            var options = new ObservableCollection<SelectDialogButtonOption> { new SelectDialogButtonOption { Text = "First" }, second };
+            new ButtonbarControl(3, buttons, options).InitializeButtonBarControl();
+
+            second.Enabled = false;
+            second.CheckState = true;
+            Assert.False(buttons[1].Enabled);
+            Assert.Equal(CheckState.Checked, buttons[1].CheckState);
+            Assert.True(buttons[0].Enabled);
+            Assert.Equal(CheckState.Unchecked, buttons[0].CheckState);
         }
 
         [Fact]

@@ -3,7 +3,7 @@
  * as buttons. Each bound button stores its option in Tag. Changes then flow both ways. A click
  * writes the check state into the option and calls OnClicked, and the containing form closes when
  * that returns false. The option's UpdateEnableState and UpdateCheckState events push changes back
- * to the button, which is found again by the option's Tag.
+ * to the button whose Tag holds that option.
  */
 using System;
 using System.Collections.Generic;
@@ -114,11 +114,10 @@ namespace Autodesk.DataManagement.Addin.UI.View.Controls
         // Finds the button that is bound to the given option
         private CheckBox GetButton(SelectDialogButtonOption option)
         {
-            // Matches on the option's Tag string, ignoring case, and returns the first button that
-            // matches.
+            // Each bound button holds its own option in Tag, so the option itself is matched.
             foreach (var button in ButtonPanelList)
             {
-                if ((button.Tag as SelectDialogButtonOption).Tag.Equals(option.Tag, StringComparison.InvariantCultureIgnoreCase))
+                if (button.Tag == option)
                     return button;
             }
             return null;
