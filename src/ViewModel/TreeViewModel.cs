@@ -207,10 +207,10 @@ namespace Autodesk.DataManagement.Addin.UI.ViewModel
                     // otherwise it doesn't show highlighting
                     if (m_IsSelected)
                     {
-                        // Deselecting clears the tree's selection only while this item is still
-                        // the selected one, so selecting another item first is not undone.
                         m_treeVM.SelectedItem = this;
                     }
+                    // Deselecting clears the tree's selection only while this item is still the
+                    // selected one, so selecting another item first is not undone.
                     else if (m_treeVM.SelectedItem == this)
                     {
                         m_treeVM.SelectedItem = null;
