@@ -55,6 +55,17 @@ namespace Autodesk.DataManagement.Addin.UI.Tests
         }
 
         [Fact]
+        public void AfterANewViewModelAClickRunsItsOptionOnce()
+        {
+            Bind(new SelectDialogButtonOption { Text = "Old" });
+            int clicks = 0;
+            CheckBox button = Bind(new SelectDialogButtonOption { Text = "New", OnClicked = o => { clicks++; return true; } });
+
+            Click(button);
+            Assert.Equal(1, clicks);
+        }
+
+        [Fact]
         public void LaterOptionChangesReachTheButton()
         {
             var option = new SelectDialogButtonOption { Tag = "toggle", Text = "Toggle", EnableCheckStates = true, Enabled = false };
@@ -86,6 +97,18 @@ namespace Autodesk.DataManagement.Addin.UI.Tests
             Assert.Equal(CheckState.Checked, buttons[1].CheckState);
             Assert.True(buttons[0].Enabled);
             Assert.Equal(CheckState.Unchecked, buttons[0].CheckState);
+        }
+
+        [Fact]
+        public void ASkippedNullButtonLeavesTheNextOptionsButtonBound()
+        {
+            var button = new CheckBox();
+            var second = new SelectDialogButtonOption { Text = "Second" };
+            var options = new ObservableCollection<SelectDialogButtonOption> { new SelectDialogButtonOption { Text = "First" }, second };
+            new ButtonbarControl(3, new List<CheckBox> { null, button }, options).InitializeButtonBarControl();
+
+            second.Enabled = false;
+            Assert.False(button.Enabled);
         }
 
         [Fact]

@@ -70,6 +70,9 @@ namespace Autodesk.DataManagement.Addin.UI.View.Controls
                 if (button.AutoCheck)
                     button.CheckState = btnOpt.CheckState ? CheckState.Checked : CheckState.Unchecked;
 
+                // A button bound again for a new view model keeps one click handler, so OnClicked
+                // runs once per click.
+                button.Click -= SelectDialogButtonbarControl_ButtonClick;
                 button.Click += SelectDialogButtonbarControl_ButtonClick;
                 btnOpt.UpdateEnableState += SelectDialogButtonbarControl_UpdateEnableState;
                 // The check-state event is subscribed only for check-enabled options, so
@@ -82,7 +85,7 @@ namespace Autodesk.DataManagement.Addin.UI.View.Controls
 
         #region "Private methods"
         //sets the action to perform when a button in the button list is clicked
-        private void SelectDialogButtonbarControl_ButtonClick(object sender, EventArgs e)
+        private static void SelectDialogButtonbarControl_ButtonClick(object sender, EventArgs e)
         {
             var btn = sender as CheckBox;
             if (btn != null && btn.Tag != null)
@@ -114,10 +117,11 @@ namespace Autodesk.DataManagement.Addin.UI.View.Controls
         // Finds the button that is bound to the given option
         private CheckBox GetButton(SelectDialogButtonOption option)
         {
-            // Each bound button holds its own option in Tag, so the option itself is matched.
+            // Each bound button holds its own option in Tag, so the option itself is matched; null
+            // entries, which were left unbound, are passed over.
             foreach (var button in ButtonPanelList)
             {
-                if (button.Tag == option)
+                if (button != null && button.Tag == option)
                     return button;
             }
             return null;
