@@ -1,3 +1,4 @@
+using Autodesk.DataManagement.Addin.UI.Currency;
 using Autodesk.DataManagement.Addin.UI.ViewModel;
 using Xunit;
 
@@ -27,6 +28,16 @@ namespace Autodesk.DataManagement.Addin.UI.Tests
         public void PlainNameIsAccepted()
         {
             Assert.True(new InputNewFolderNameViewModel { NewFolderName = "My Folder" }.HasValidFolderName());
+        }
+
+        [Fact]
+        public void NoNameYetLeavesTheCommandDisabled()
+        {
+            var viewModel = new InputNewFolderNameViewModel { ParentFolder = new ContainerNode("/root", "root", null) };
+            Assert.False(viewModel.ReceiveNewFolderCommand.CanExecute(null));
+
+            viewModel.NewFolderName = "My Folder";
+            Assert.True(viewModel.ReceiveNewFolderCommand.CanExecute(null));
         }
     }
 }

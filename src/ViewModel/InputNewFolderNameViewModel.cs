@@ -190,8 +190,8 @@ namespace Autodesk.DataManagement.Addin.UI.ViewModel
         }
         private bool CanReceiveNewFolderCommand()
         {
-            // Requires ParentFolder to be set; a null name counts as non-empty here.
-            return !ParentFolder.IsLocked && NewFolderName != string.Empty;
+            // Requires ParentFolder to be set; a name not typed yet (null) counts as empty.
+            return !ParentFolder.IsLocked && !string.IsNullOrEmpty(NewFolderName);
         }
 
         #endregion
