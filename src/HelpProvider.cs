@@ -25,9 +25,9 @@ namespace Autodesk.DataManagement.Addin.UI
 
         private static void Execute(object sender, ExecutedRoutedEventArgs e)
         {     
-            // the command depends on focus and will invoke this method with the
-            // UI element that has focus.
-            string keyword = GetHelpKeyword(sender as FrameworkElement);
+            // sender is the window that holds the binding; the element that has focus is the
+            // command's original source, so its own keyword wins over the window's.
+            string keyword = GetHelpKeyword(e.OriginalSource as DependencyObject);
             if (HelpHandler != null)
             {
                 HelpHandler(sender, keyword);
