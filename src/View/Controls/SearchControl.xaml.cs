@@ -75,13 +75,13 @@ namespace Autodesk.DataManagement.Addin.UI.View.Controls
 
         /// <summary>
         /// Shared by Return and double-click. The control itself is the parameter to both
-        /// CanExecute and Execute. If the command is null, no search runs, but the list still
-        /// closes.
+        /// CanExecute and Execute. If the view model or its command is null, no search runs, but
+        /// the list still closes.
         /// </summary>
         private void FireSearchAndDismissPopup()
         {            
             var viewModel = DataContext as SearchControlViewModel;
-            if (viewModel.ExecuteSearchCommand != null && viewModel.ExecuteSearchCommand.CanExecute(this))
+            if (viewModel != null && viewModel.ExecuteSearchCommand != null && viewModel.ExecuteSearchCommand.CanExecute(this))
             {
                 viewModel.ExecuteSearchCommand.Execute(this);
             }
@@ -105,7 +105,7 @@ namespace Autodesk.DataManagement.Addin.UI.View.Controls
             var viewModel = DataContext as SearchControlViewModel;
             //This code is needed because user can close the application without clicking upon the click event of button e.g. alt+f4
             //This code will save the recent search preference.
-            if (viewModel.SaverRecentSearchPreferences != null)
+            if (viewModel != null && viewModel.SaverRecentSearchPreferences != null)
             {
                 viewModel.SaverRecentSearchPreferences();
             }

@@ -295,11 +295,13 @@ namespace Autodesk.DataManagement.Addin.UI.ViewModel.Controls
         public Func<bool> CanSaveSearch { get; private set; }
 
         /// <summary>
-        /// Throws if the command is null or is not a DelegateCommand&lt;object&gt;.
+        /// Does nothing when the command was not created, as without the save delegates.
         /// </summary>
         private void RaiseCanExecuteChanged(ICommand searchCommand)
         {
-            ((DelegateCommandBase)(searchCommand as DelegateCommand<object>)).RaiseCanExecuteChanged();
+            var command = searchCommand as DelegateCommandBase;
+            if (command != null)
+                command.RaiseCanExecuteChanged();
         }
 
         private void UpdateSearchOptionFilter()
