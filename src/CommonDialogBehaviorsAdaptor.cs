@@ -63,7 +63,10 @@ namespace Autodesk.DataManagement.Addin.UI
             int x = ApplicationPreferences.Instance.PersistentStorage.Get(m_win.Uid, "WindowPositionX", (int)m_win.Left);
             int y = ApplicationPreferences.Instance.PersistentStorage.Get(m_win.Uid, "WindowPositionY", (int)m_win.Top);
 
-            if (SystemParameters.VirtualScreenWidth <= x || SystemParameters.VirtualScreenHeight <= y)
+            // A position left of or above the virtual screen (a dialog closed while minimized, or a
+            // monitor removed) is centred like one beyond it.
+            if (x < SystemParameters.VirtualScreenLeft || y < SystemParameters.VirtualScreenTop
+                || SystemParameters.VirtualScreenWidth <= x || SystemParameters.VirtualScreenHeight <= y)
             {
                 m_win.WindowStartupLocation = WindowStartupLocation.CenterScreen;
             }
