@@ -81,7 +81,10 @@ namespace Autodesk.DataManagement.Addin.UI.View.Controls
         /// </summary>
         private void InitializeSidebarControl()
         {
-            //Depending upon the option added in, the ComboBox is populated.
+            //Depending upon the option added in, the ComboBox is populated. The rows of an earlier
+            //view model are dropped first.
+            m_panelList.Items.Clear();
+            _panelItems.Clear();
             if (DataContext.ShowSearch)
                 AddPanelItem(Resource.SearchComboItem, DropDownItems.SearchPanel);
             if (DataContext.ShowSavedSearches)
