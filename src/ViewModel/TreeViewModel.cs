@@ -106,6 +106,8 @@ namespace Autodesk.DataManagement.Addin.UI.ViewModel
                         // The stream stays open because the BitmapImage keeps it as its source.
                         MemoryStream ms = new MemoryStream();
                         m_data.Icon.Save(ms, ImageFormat.Png);
+                        // Saving leaves the stream at its end; the image is decoded from the start.
+                        ms.Position = 0;
 
                         BitmapImage bitmapImage = new BitmapImage();
                         bitmapImage.BeginInit();
