@@ -95,7 +95,8 @@ namespace Autodesk.DataManagement.Addin.UI.ViewModel
         /// </returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            // Equal groups always share their Order, whatever the case of their names.
+            return this.Order.GetHashCode();
         }
     }
 
