@@ -114,13 +114,14 @@ namespace Autodesk.DataManagement.Addin.UI.ViewModel
                         HasValidSelectedItem = true;
                     }
                     
-                    // The command's state is refreshed only for a non-null selection; clearing the
-                    // selection leaves the command's last state in place.
                     CreateNewFolderCommand.RaiseCanExecuteChanged();
                 }
                 else
                 {
                     HasValidSelectedItem = false;
+                    // With no selection the command has no parent folder, so its state is
+                    // refreshed here too.
+                    CreateNewFolderCommand.RaiseCanExecuteChanged();
                 }
             }
         }
