@@ -113,16 +113,15 @@ namespace Autodesk.DataManagement.Addin.UI.ViewModel
                     {
                         HasValidSelectedItem = true;
                     }
-                    
-                    CreateNewFolderCommand.RaiseCanExecuteChanged();
                 }
                 else
                 {
                     HasValidSelectedItem = false;
-                    // With no selection the command has no parent folder, so its state is
-                    // refreshed here too.
-                    CreateNewFolderCommand.RaiseCanExecuteChanged();
                 }
+
+                // Refreshed for every selection change, a cleared one too, since the command needs
+                // a selected folder.
+                CreateNewFolderCommand.RaiseCanExecuteChanged();
             }
         }
         #endregion
