@@ -257,10 +257,10 @@ namespace Autodesk.DataManagement.Addin.UI.ViewModel
         {
             // Reads content for this node only. Any other node that is still subscribed reads its
             // own content too, and can add its children twice.
-            IEnumerable<INode> foreignCurrencyNodes = m_treeVM.NavigationModel.RetrieveContent(m_data);
-            foreach (INode foreignCurrencyNode in foreignCurrencyNodes)
+            IEnumerable<INode> childNodes = m_treeVM.NavigationModel.RetrieveContent(m_data);
+            foreach (INode childNode in childNodes)
             {
-                m_children.Add(new TreeItemViewModel(foreignCurrencyNode, this, m_treeVM));
+                m_children.Add(new TreeItemViewModel(childNode, this, m_treeVM));
             }
             // Removing a new delegate instance still unsubscribes, because delegates compare by
             // target and method.
