@@ -70,8 +70,7 @@ namespace Autodesk.DataManagement.Addin.UI.ViewModel.Controls
 
         public void RefreshSavedSearches()
         {
-            SortCatTypes sortCatTypes = SortCatTypes.Alphabetical_Ascending;
-            RefreshSavedSearches(sortCatTypes);
+            RefreshSavedSearches(SortCatTypes.Alphabetical_Ascending);
         }
 
         void RefreshSavedSearches(SortCatTypes st)
@@ -81,9 +80,9 @@ namespace Autodesk.DataManagement.Addin.UI.ViewModel.Controls
             // Each entry becomes a folder node named after FolderName with an empty path, so the
             // selected item's DisplayName is what reaches Launch.
             var savedSearches = GetSavedSearches();
-            var savedSearchFolders = (from savedSearchName in SortSavedSearchObjects(st, savedSearches)
+            var savedSearchFolders = (from savedSearch in SortSavedSearchObjects(st, savedSearches)
                                       select new Currency.ContainerNode(string.Empty,
-                                                                        savedSearchName.FolderName,
+                                                                        savedSearch.FolderName,
                                                                         Resource.SavedSearchFolder, false, false, false)).ToList<Currency.INode>();
 
             // Clear then add replaces the whole list, so duplicate folder names from the source
