@@ -95,11 +95,11 @@ namespace Autodesk.DataManagement.Addin.UI.View.Controls
             DataContext.InitPanelControls();
 
             //Calculate the Size ofthe children control based on the size of the combo box
-            Size preferredWidth = new Size(CalculatePreferredWidth(m_panelList), DataContext.SearchControlHeight);
+            Size preferredSize = new Size(CalculatePreferredWidth(m_panelList), DataContext.SearchControlHeight);
             // The side bar may not shrink below the widest panel name or the height the view model
             // asks for, and every panel is resized to that same size.
-            this.MinimumSize = preferredWidth;
-            DataContext.ResizePanelControlsToBeOfSameSize(preferredWidth);
+            this.MinimumSize = preferredSize;
+            DataContext.ResizePanelControlsToBeOfSameSize(preferredSize);
 
             InitializeButtonBarControl();
 
