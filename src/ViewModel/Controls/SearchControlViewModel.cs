@@ -313,10 +313,10 @@ namespace Autodesk.DataManagement.Addin.UI.ViewModel.Controls
                 view.Filter = FilterSearchOptions;
         }
 
-        private void SearchCompleted(string propertyChanged)
+        private void SearchCompleted(string propertyName)
         {
             RaiseCanExecuteChanged(SaveSearchCommand);
-            RaisePropertyChanged(propertyChanged);
+            RaisePropertyChanged(propertyName);
         }
 
         private void CreateCommands()
