@@ -92,8 +92,7 @@ namespace Autodesk.DataManagement.Addin.UI.ViewModel.Controls
         {
             if (UpdateCheckState != null)
             {
-                SelectDialogButtonOption.ButtonStateEventArgs eventArgs = new ButtonStateEventArgs(value);
-                UpdateCheckState(this, eventArgs);
+                UpdateCheckState(this, new ButtonStateEventArgs(value));
             }
         }
 
@@ -101,8 +100,7 @@ namespace Autodesk.DataManagement.Addin.UI.ViewModel.Controls
         {
             if (UpdateEnableState != null)
             {
-                SelectDialogButtonOption.ButtonStateEventArgs eventArgs = new ButtonStateEventArgs(value);
-                UpdateEnableState(this, eventArgs);
+                UpdateEnableState(this, new ButtonStateEventArgs(value));
             }
         }
 
