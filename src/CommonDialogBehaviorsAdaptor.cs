@@ -12,12 +12,12 @@ namespace Autodesk.DataManagement.Addin.UI
             m_win = win;
             HelpProvider.RegisterHelpHandler(m_win);
 
-            m_win.SourceInitialized += (object e, EventArgs x) =>
+            m_win.SourceInitialized += (object sender, EventArgs e) =>
             {
                 ApplySettings();
             };
 
-            m_win.Closing += (object e, CancelEventArgs x) =>
+            m_win.Closing += (object sender, CancelEventArgs e) =>
             {
                 SaveSettings();
             };
